@@ -1,0 +1,12 @@
+namespace WelmeTra.ValbeRix.Services.Models
+{
+    public class Owner
+    {
+        public string Title { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string Address { get; set; }
+        public string PostalCode { get; set; }
+        public string City { get; set; }
+    }
+}
