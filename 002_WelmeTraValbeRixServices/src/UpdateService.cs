@@ -1,7 +1,10 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
+using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Reflection;
 using System.Text.Json;
 using System.Threading.Tasks;
 
@@ -9,9 +12,11 @@ namespace WelmeTra.ValbeRix.Services
 {
     public class UpdateService : IUpdateService
     {
+        private UpdateSettings update;
+
         /// <summary>
-        /// Fetches the JSON at the UpdaterUrl app setting; a non-success status throws, and the
-        /// method never returns true.
+        /// Fetches the JSON at the UpdaterUrl app setting and keeps it for Update; a non-success
+        /// status throws. True when its version is newer than the entry assembly's.
         /// </summary>
         public async Task<bool> CheckForUpdateAsync()
         {
@@ -32,18 +37,37 @@ namespace WelmeTra.ValbeRix.Services
 
                         using (var responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
                         {
-                            var update = await JsonSerializer.DeserializeAsync<UpdateSettings>(responseStream).ConfigureAwait(false);
+                            update = await JsonSerializer.DeserializeAsync<UpdateSettings>(responseStream).ConfigureAwait(false);
                         }
-                        return false;
+                        return update.Version > Assembly.GetEntryAssembly().GetName().Version;
 
                     }
                 }
             }
         }
 
+        /// <summary>
+        /// Downloads the FileName that the last check found, resolved against UpdaterUrl, into the
+        /// temp folder and opens it with the system shell.
+        /// </summary>
         public void Update()
         {
-            throw new NotSupportedException();
+            var path = Path.Combine(Path.GetTempPath(), update.FileName);
+
+            using (var httpClient = new HttpClient())
+            {
+                using (var responseMessage = httpClient.Send(new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(ConfigurationManager.AppSettings["UpdaterUrl"]), update.FileName))))
+                {
+                    responseMessage.EnsureSuccessStatusCode();
+
+                    using (var fileStream = File.Create(path))
+                    {
+                        responseMessage.Content.ReadAsStream().CopyTo(fileStream);
+                    }
+                }
+            }
+
+            Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
         }
 
         /// <summary>
