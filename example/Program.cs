@@ -6,7 +6,7 @@ namespace WelmeTra.ValbeRix.Example
 {
     /// <summary>
     /// Plays the calling program: upgrades the database, stores the owner and housing given as
-    /// nine arguments, then prints what is stored.
+    /// nine arguments, prints what is stored, then checks for an update and installs it.
     /// </summary>
     public static class Program
     {
@@ -28,6 +28,14 @@ namespace WelmeTra.ValbeRix.Example
             var housing = housingService.Get();
             Console.WriteLine(housing is null ? "No housing stored."
                 : $"Housing: {housing.Address}, {housing.PostalCode} {housing.City}");
+
+            var updateService = new UpdateService();
+            var available = updateService.CheckForUpdateAsync().GetAwaiter().GetResult();
+            Console.WriteLine(available ? "An update is available." : "No update is available.");
+            if (available)
+            {
+                updateService.Update();
+            }
         }
     }
 }
