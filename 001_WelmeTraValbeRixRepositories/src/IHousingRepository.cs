@@ -8,6 +8,6 @@ namespace WelmeTra.ValbeRix.Repositories
         /// Returns null when the given owner has no housing.
         /// </summary>
         Housing Get(int ownerId);
-        void Update(Housing hosting);
+        void Update(Housing housing);
     }
 }

@@ -14,7 +14,7 @@ namespace WelmeTra.ValbeRix.Repositories
 
         private IDbRepository _dbRepository;
         private IOwnerRepository _ownerRepository;
-        private IHousingRepository _hostingRepository;
+        private IHousingRepository _housingRepository;
 
         public UnitOfWork()
         {
@@ -55,12 +55,12 @@ namespace WelmeTra.ValbeRix.Repositories
         {
             get
             {
-                if (_hostingRepository == null)
+                if (_housingRepository == null)
                 {
-                    _hostingRepository = new HousingRepository(_context);
+                    _housingRepository = new HousingRepository(_context);
                 }
 
-                return _hostingRepository;
+                return _housingRepository;
             }
         }
 

@@ -9,6 +9,6 @@ namespace WelmeTra.ValbeRix.Services
         /// </summary>
         Models.Housing Get();
 
-        void Update(Models.Housing hosting);
+        void Update(Models.Housing housing);
     }
 }
